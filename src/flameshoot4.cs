@@ -20,7 +20,7 @@ public class flameshoot4 : MonoBehaviour
 	
 	void Update(){
 	
-	if(flamebehaviour4.isfiring && flamebehaviour4.distance4 > 70 && flamebehaviour4.distance4 <= 90){
+	if(jComandoBehaviour3.isfiring && jComandoBehaviour3.distance4 > 70 && jComandoBehaviour3.distance4 <= 90){
 			speed = 75;
 		timer-=Time.deltaTime;
 		if(timer <= 0){
@@ -30,7 +30,7 @@ public class flameshoot4 : MonoBehaviour
 		timer = 1;
 		}
 		}
-		if(flamebehaviour4.distance4 > 60 && flamebehaviour4.distance4 <= 70 && flamebehaviour4.isfiring){
+		if(jComandoBehaviour3.distance4 > 60 && jComandoBehaviour3.distance4 <= 70 && jComandoBehaviour3.isfiring){
 			speed = 55;
 		timer-=Time.deltaTime;
 		if(timer <= 0){
@@ -40,7 +40,7 @@ public class flameshoot4 : MonoBehaviour
 		timer = 1;
 		}
 		}
-		if(flamebehaviour4.distance4 >= 40 && flamebehaviour4.distance4 <= 60 && flamebehaviour4.isfiring){
+		if(jComandoBehaviour3.distance4 >= 40 && jComandoBehaviour3.distance4 <= 60 && jComandoBehaviour3.isfiring){
 			speed = 48;
 		timer-=Time.deltaTime;
 		if(timer <= 0){
@@ -50,7 +50,7 @@ public class flameshoot4 : MonoBehaviour
 		timer = 1;
 		}
 		}
-		if(flamebehaviour4.distance4 > 25 && flamebehaviour4.distance4 < 40 && flamebehaviour4.isfiring){
+		if(jComandoBehaviour3.distance4 > 25 && jComandoBehaviour3.distance4 < 40 && jComandoBehaviour3.isfiring){
 			speed = 25;
 		timer-=Time.deltaTime;
 		if(timer <= 0){
@@ -60,7 +60,7 @@ public class flameshoot4 : MonoBehaviour
 		timer = 1;
 		}
 		}
-		if(flamebehaviour4.distance4 > 0 && flamebehaviour4.distance4 <= 25 && flamebehaviour4.isfiring){
+		if(jComandoBehaviour3.distance4 > 0 && jComandoBehaviour3.distance4 <= 25 && jComandoBehaviour3.isfiring){
 			speed = 10;
 		timer-=Time.deltaTime;
 		if(timer <= 0){
@@ -71,7 +71,7 @@ public class flameshoot4 : MonoBehaviour
 		}
 		}
 		
-		if(!flamebehaviour4.isfiring){
+		if(!jComandoBehaviour3.isfiring){
 		
 		
 		}

@@ -17,7 +17,7 @@ public class jComandoSoot4 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(JComandoBehavior4.isfiring && JComandoBehavior4.distance4 > 70 && JComandoBehavior4.distance4 <= 85)
+		if(JComandoBehavior.isfiring && JComandoBehavior.distance4 > 70 && JComandoBehavior.distance4 <= 85)
 			{
 				speed = 75;
 				timer -= Time.deltaTime;
@@ -31,7 +31,7 @@ public class jComandoSoot4 : MonoBehaviour {
 					timer = 1;
 				}
 			}
-			if(JComandoBehavior4.distance4 > 60 && JComandoBehavior4.distance4 <= 70 && JComandoBehavior4.isfiring)
+			if(JComandoBehavior.distance4 > 60 && JComandoBehavior.distance4 <= 70 && JComandoBehavior.isfiring)
 			{
 				speed = 55;
 				timer -= Time.deltaTime;
@@ -43,7 +43,7 @@ public class jComandoSoot4 : MonoBehaviour {
 					timer = 1;
 				}
 			}
-			if(JComandoBehavior4.distance4 >= 40 && JComandoBehavior4.distance4 <= 60 && JComandoBehavior4.isfiring)
+			if(JComandoBehavior.distance4 >= 40 && JComandoBehavior.distance4 <= 60 && JComandoBehavior.isfiring)
 			{
 				speed = 48;
 				timer -= Time.deltaTime;
@@ -55,7 +55,7 @@ public class jComandoSoot4 : MonoBehaviour {
 					timer = 1;
 				}
 			}
-			if(JComandoBehavior4.distance4 > 25 && JComandoBehavior4.distance4 < 40 && JComandoBehavior4.isfiring)
+			if(JComandoBehavior.distance4 > 25 && JComandoBehavior.distance4 < 40 && JComandoBehavior.isfiring)
 			{
 				speed = 25;
 				timer -= Time.deltaTime;
@@ -67,7 +67,7 @@ public class jComandoSoot4 : MonoBehaviour {
 					timer = 1;
 				}
 			}
-			if(JComandoBehavior4.distance4 > 0 && JComandoBehavior4.distance4 <= 25 && JComandoBehavior4.isfiring)
+			if(JComandoBehavior.distance4 > 0 && JComandoBehavior.distance4 <= 25 && JComandoBehavior.isfiring)
 			{
 				speed = 10;
 				timer -= Time.deltaTime;

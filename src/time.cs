@@ -87,9 +87,9 @@ public class time : MonoBehaviour
 			Time.timeScale = 0f;
 		}else
 		{
-			end2.isOver = true;
+			end1.isOver = true;
 		}
-		if(end2.isOver==false)
+		if(end1.isOver==false)
 		{
 			timerforad-=Time.deltaTime;
 			if(timerforad<=0f)
