@@ -115,6 +115,7 @@ void Start()
 	{	
 	
 	transform.RotateAround (gun.position, Vector3.up, 20 * Time.deltaTime);
+		gun1=gun2=gun3=false;
 		if(gunnumber==0){
 		duntwo.SetActive(false);
 		dunthree.SetActive(false);

@@ -62,7 +62,7 @@ public class junglelevel : MonoBehaviour {
       {
         if (GUI.Button(level2, string.Empty, leve21bgr))
         {
-            Application.LoadLevel("Level2");
+            Application.LoadLevel("Level3");
         }
       }
       else

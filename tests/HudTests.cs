@@ -1,15 +1,9 @@
-using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
 public class HudTests : SceneTest
 {
-	static bool[] HudEnabled ()
-	{
-		return new[] { "Pause & Quit", "Health", "CF-FPP", "Score", "Time" }.Select (name => Find<MonoBehaviour> (name).enabled).ToArray ();
-	}
-
 	static void StartMission ()
 	{
 		Level.Jungle1 ();

@@ -23,6 +23,11 @@ public abstract class SceneTest
 		return GameObject.Find (name).GetComponent<T> ();
 	}
 
+	protected static bool[] HudEnabled ()
+	{
+		return new[] { "Pause & Quit", "Health", "CF-FPP", "Score", "Time" }.Select (name => Find<MonoBehaviour> (name).enabled).ToArray ();
+	}
+
 	protected static void Click (Rect button)
 	{
 		Host.Click (button);
