@@ -246,12 +246,8 @@ namespace UnityEngine
 
 	public class RangeAttribute : Attribute
 	{
-		public readonly float min, max;
-
 		public RangeAttribute (float min, float max)
 		{
-			this.min = min;
-			this.max = max;
 		}
 	}
 
