@@ -32,6 +32,7 @@ public class PauseGame : MonoBehaviour
 		}
 		else
 		{
+			Time.timeScale = 0f;
 			if(GUI.Button(resume,"",resumeBGR))
 			{
 				ispaused = false;

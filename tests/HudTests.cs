@@ -100,13 +100,16 @@ public class HudTests : SceneTest
 	[Fact]
 	public void PauseResumeAndQuit ()
 	{
-		Level.Hud ();
-		Host.Frame ();
+		StartMission ();
+		time clock = Find<time> ("Time");
 		PauseGame pause = Find<PauseGame> ("Pause & Quit");
 		Click (pause.pause);
-		Assert.Equal (0, Time.timeScale);
+		float paused = clock.ttime;
+		Host.Run (1);
+		Assert.Equal (paused, clock.ttime);
 		Click (pause.resume);
-		Assert.Equal (1, Time.timeScale);
+		Host.Run (1);
+		Assert.Equal (paused - 1, clock.ttime, 1);
 		Click (pause.pause);
 		Click (pause.quit);
 		Assert.Equal ("MainMenu", Host.levelAsked);
