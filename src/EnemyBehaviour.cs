@@ -55,7 +55,8 @@ public class EnemyBehaviour : MonoBehaviour
 		}
 		if (Application.loadedLevelName.Equals ("Scene 6 Defend") || Application.loadedLevelName.Equals ("Scene 2 Defend") || Application.loadedLevelName.Equals ("Scene 3 Defend") || Application.loadedLevelName.Equals ("Scene 4 Defend") || Application.loadedLevelName.Equals ("Scene 5 Defend")) {
 			
-			randomizer = Random.Range (1, 3);
+			if (agent.AI.WorkingMemory.GetItem<string> ("waypoint") == null)
+				randomizer = Random.Range (1, 3);
 			if (randomizer == 1) {
 				agent.AI.WorkingMemory.SetItem<string> ("waypoint", "CombatMove");
 			} else if (randomizer == 2) {

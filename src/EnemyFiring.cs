@@ -22,8 +22,8 @@ public class EnemyFiring : MonoBehaviour
 		if (Input.GetKeyDown (KeyCode.D)) {
 			gameObject.transform.LookAt (GameObject.Find ("Player12").transform.position);
 			animation.CrossFade("Fire_standing",1f);
-			Instantiate (bullet, transform.position, transform.rotation);
-			gameObject.transform.Translate (Vector3.forward * speed);
+			GameObject shell = (GameObject)Instantiate (bullet, transform.position, transform.rotation);
+			shell.rigidbody.velocity = transform.TransformDirection (Vector3.forward * speed);
 			Instantiate (muzzle, transform.position, transform.rotation);
 		}
 	}

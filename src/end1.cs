@@ -79,6 +79,7 @@ public int totscore=0;
 				
 				if(GUI.Button(maintext," ",mainBGR))
 				{	
+					Time.timeScale = 1f;
 					Application.LoadLevel("MainMenu");
 					isOver = false;
 				}

@@ -142,13 +142,13 @@ public class helibehaviour2 : MonoBehaviour
 		if(firstshoot>=12) 
 		{
 				isfiring1 = false;
-				Instantiate(bullet1,point.transform.position,transform.rotation);
 				animation.Play("Land Gear DOWN");
 				
 			
 			Destroy(gameObject,2);
 				if(togglegamescore)
 				{
+				Instantiate(bullet1,point.transform.position,transform.rotation);
 				Debug.Log ("Score is increased");
 				
 				scorer.GetComponent<score>().GameScore +=100;

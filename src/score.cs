@@ -127,6 +127,7 @@ public class score : MonoBehaviour
 					if(tim<=0)
 					{
 						compe = true;
+						PlayerPrefs.SetInt("l3",3);
 					}
 				}
 			}
@@ -183,6 +184,7 @@ public class score : MonoBehaviour
 			GUI.Box (counter2,"",countBGR2);
 				if(GUI.Button(maintext,"",mainBGR))
 				{
+					Time.timeScale = 1f;
 					Application.LoadLevel("MainMenu");
 				}
 			

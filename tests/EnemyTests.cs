@@ -156,6 +156,7 @@ public class EnemyTests : SceneTest
 			heli.SendMessage ("HitByBullet");
 		Host.Run (1);
 		Assert.True (Playing (heli, "Land Gear DOWN"));
+		Assert.Equal (1, Count ("Smoke(Clone)"));
 		KilledFor100 (heli, 2);
 	}
 
@@ -181,6 +182,10 @@ public class EnemyTests : SceneTest
 		Host.Run (14);
 		Assert.True (helibehaviour1.isfiring1);
 		Assert.True (Count ("Bullet(Clone)") >= 2);
+		for (int hit = 0; hit < 12; hit++)
+			heli.SendMessage ("HitByBullet");
+		Host.Run (1);
+		Assert.Equal (1, Count ("Smoke(Clone)"));
 	}
 
 	[Fact]
@@ -227,22 +232,26 @@ public class EnemyTests : SceneTest
 	}
 
 	[Theory]
-	[InlineData ("CombatMove")]
-	[InlineData ("CombatMove2")]
-	public void DefendingEnemyAttacksThenSlipsPastOnItsRoute (string route)
+	[InlineData (1, "CombatMove")]
+	[InlineData (2, "CombatMove2")]
+	public void DefendingEnemyKeepsItsRouteAttacksThenSlipsPast (int randomizer, string route)
 	{
 		GameObject enemy = RainEnemy ("Scene 2 Defend", Vector3.zero);
-		List<Waypoint> waypoints = NavigationManager.Instance.GetWaypointSet (route).Waypoints;
-		enemy.transform.position = waypoints [0].position;
 		Dodges health = new GameObject ("PlayerHealthGUI").AddComponent<Dodges> ();
 		WorkingMemory memory = enemy.GetComponent<AIRig> ().AI.WorkingMemory;
-		for (int i = 0; i < 100 && !memory.GetItem<bool> ("attack"); i++)
+		Host.Frame ();
+		enemy.GetComponent<EnemyBehaviour> ().randomizer = randomizer;
+		for (int i = 0; i < 50; i++) {
 			Host.Frame ();
-		Assert.Equal (route, memory.GetItem<string> ("waypoint"));
+			Assert.Equal (route, memory.GetItem<string> ("waypoint"));
+		}
+		List<Waypoint> waypoints = NavigationManager.Instance.GetWaypointSet (route).Waypoints;
+		enemy.transform.position = waypoints [0].position;
+		Host.Frame ();
+		Assert.True (memory.GetItem<bool> ("attack"));
 
 		enemy.transform.position = waypoints [1].position;
-		for (int i = 0; i < 100 && GameObject.Find ("Enemy") != null; i++)
-			Host.Frame ();
+		Host.Frame ();
 		Assert.Null (GameObject.Find ("Enemy"));
 		Assert.Equal (1, health.dodged);
 	}
@@ -268,6 +277,7 @@ public class EnemyTests : SceneTest
 		new GameObject ("Player12").transform.position = new Vector3 (50, 0, 0);
 		GameObject enemy = new GameObject ("Enemy", typeof(Animation), typeof(EnemyFiring));
 		Host.Run (1);
+		enemy.GetComponent<EnemyFiring> ().bullet = Host.Prefab ("_prefabs/shell", typeof(Rigidbody));
 		Assert.Equal (0, Count ("_prefabs/shell(Clone)") + Count ("_prefabs/Muzzle(Clone)"));
 		Assert.False (Playing (enemy, "Fire_standing"));
 
@@ -275,8 +285,11 @@ public class EnemyTests : SceneTest
 		Host.Frame ();
 		Assert.True (Playing (enemy, "Fire_standing"));
 		Assert.True (Near (new Vector3 (1, 0, 0), enemy.transform.forward));
-		Assert.True (Near (Vector3.zero, GameObject.Find ("_prefabs/shell(Clone)").transform.position));
-		Assert.True (Near (enemy.transform.position, GameObject.Find ("_prefabs/Muzzle(Clone)").transform.position));
+		GameObject shell = GameObject.Find ("_prefabs/shell(Clone)");
+		Assert.True (Near (Vector3.zero, enemy.transform.position));
+		Assert.True (Near (Vector3.zero, shell.transform.position));
+		Assert.True (Near (new Vector3 (100, 0, 0), shell.GetComponent<Rigidbody> ().velocity));
+		Assert.True (Near (Vector3.zero, GameObject.Find ("_prefabs/Muzzle(Clone)").transform.position));
 	}
 
 	[Theory]

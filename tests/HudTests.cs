@@ -83,6 +83,7 @@ public class HudTests : SceneTest
 		end1 gameOver = Find<end1> ("Game Over");
 		Click ((Rect)typeof(end1).GetField (button).GetValue (gameOver));
 		Assert.Equal (level, Host.levelAsked);
+		Assert.Equal (1, Time.timeScale);
 	}
 
 	[Fact]

@@ -157,6 +157,7 @@ public class MenuTests : SceneTest
 	[InlineData (1, 12, "l1", 1, "next", "levels2")]
 	[InlineData (1, 12, "l1", 1, "maintext", "MainMenu")]
 	[InlineData (2, 14, "l2", 2, "next", "levels3")]
+	[InlineData (3, 15, "l3", 3, "next", "levels4")]
 	public void TargetKillsCompleteTheMission (int level, int targets, string key, int unlocked, string button, string asked)
 	{
 		Host.Load (level, "Level" + level);
@@ -182,5 +183,7 @@ public class MenuTests : SceneTest
 		Assert.Equal (unlocked, PlayerPrefs.GetInt (key));
 		Click ((Rect)typeof(score).GetField (button).GetValue (score));
 		Assert.Equal (asked, Host.levelAsked);
+		if (button == "maintext")
+			Assert.Equal (1, Time.timeScale);
 	}
 }

@@ -51,6 +51,7 @@ namespace UnityEngine
 		public Transform transform { get; private set; }
 		public bool activeSelf { get; private set; } = true;
 		public GameObject gameObject { get { return this; } }
+		public Rigidbody rigidbody { get { return GetComponent<Rigidbody> (); } }
 
 		// A new object belongs to the scene that is running.
 		public GameObject (string name, params Type[] components)
