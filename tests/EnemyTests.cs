@@ -277,7 +277,6 @@ public class EnemyTests : SceneTest
 		new GameObject ("Player12").transform.position = new Vector3 (50, 0, 0);
 		GameObject enemy = new GameObject ("Enemy", typeof(Animation), typeof(EnemyFiring));
 		Host.Run (1);
-		enemy.GetComponent<EnemyFiring> ().bullet = Host.Prefab ("_prefabs/shell", typeof(Rigidbody));
 		Assert.Equal (0, Count ("_prefabs/shell(Clone)") + Count ("_prefabs/Muzzle(Clone)"));
 		Assert.False (Playing (enemy, "Fire_standing"));
 
@@ -285,6 +284,7 @@ public class EnemyTests : SceneTest
 		Host.Frame ();
 		Assert.True (Playing (enemy, "Fire_standing"));
 		Assert.True (Near (new Vector3 (1, 0, 0), enemy.transform.forward));
+		Assert.Equal (1, Count ("_prefabs/shell(Clone)"));
 		GameObject shell = GameObject.Find ("_prefabs/shell(Clone)");
 		Assert.True (Near (Vector3.zero, enemy.transform.position));
 		Assert.True (Near (Vector3.zero, shell.transform.position));

@@ -85,10 +85,11 @@ namespace UnityEngine
 
 	public static class Resources
 	{
-		// There is no art here: each asset is a blank placeholder object named after its path.
+		// There is no art here: each asset is a blank placeholder object named after its path,
+		// with the Rigidbody that the game's fired prefabs carry.
 		public static Object Load (string path, Type systemTypeInstance)
 		{
-			return Host.Prefab (path);
+			return Host.Prefab (path, typeof(Rigidbody));
 		}
 	}
 
