@@ -10,7 +10,7 @@ public class EnemyDamage : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		agent = (AIRig)gameObject.GetComponentInChildren<AIRig> ();
+		agent = gameObject.GetComponentInChildren<AIRig> ();
 		isHit = false;
 		isDead = false;
 		Health = 100;
@@ -28,7 +28,7 @@ public class EnemyDamage : MonoBehaviour
 	void AnimateHit ()
 	{
 		if (agent == null) {
-			agent = (AIRig)gameObject.GetComponentInChildren<AIRig> ();
+			agent = gameObject.GetComponentInChildren<AIRig> ();
 		}
 		agent.AI.WorkingMemory.SetItem<bool> ("isDead", true);
 		animation.CrossFade ("Daying_on_back", 0.01f);

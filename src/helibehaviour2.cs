@@ -45,7 +45,7 @@ public class helibehaviour2 : MonoBehaviour
 		void HitByBullet()
 		{
 		firstshoot++;
-		GameObject bulletplayer = Instantiate(bullet,point.transform.position,transform.rotation) as GameObject;
+		Instantiate(bullet,point.transform.position,transform.rotation);
 		}
 
 		void Update()
