@@ -19,7 +19,7 @@ public class helibehaviour1 : MonoBehaviour
 	public static bool  isfiring1;
 	public float speed;
 	public int movepoint;
-	private float speed1=2f;
+	private float turnspeed=2f;
 	public bool togglegamescore;
 	public GameObject scorer;
 	public GameObject bullet;
@@ -35,7 +35,7 @@ public class helibehaviour1 : MonoBehaviour
 		scorer = GameObject.Find("Score");
 		isfiring1 =false;
 		togglegamescore=true;
-		speed1 = 9;
+		turnspeed = 9;
 		 timing=40f;
 
 		}
@@ -86,7 +86,7 @@ public class helibehaviour1 : MonoBehaviour
 	
 		if (firstshoot == 0)
 		{
-		transform.rotation = Quaternion.Slerp(transform.rotation,point1.transform.rotation,Time.deltaTime *speed1);
+		transform.rotation = Quaternion.Slerp(transform.rotation,point1.transform.rotation,Time.deltaTime *turnspeed);
 		if(movepoint == 1)
 			{
 				animation.Play("Roatation+ Wheels");
@@ -214,7 +214,7 @@ public class helibehaviour1 : MonoBehaviour
 	
 	if(timing >0)
 		{
-		transform.rotation = Quaternion.Slerp(transform.rotation,point1.transform.rotation,Time.deltaTime *speed1);
+		transform.rotation = Quaternion.Slerp(transform.rotation,point1.transform.rotation,Time.deltaTime *turnspeed);
 		if(movepoint == 1)
 			{
 				
@@ -229,7 +229,7 @@ public class helibehaviour1 : MonoBehaviour
 		if(movepoint == 2)
 			{
 				animation.Play("Roatation+ Wheels");
-				transform.rotation = Quaternion.Lerp(transform.rotation,point2.transform.rotation,speed1 * Time.deltaTime);
+				transform.rotation = Quaternion.Lerp(transform.rotation,point2.transform.rotation,turnspeed * Time.deltaTime);
 				transform.position = Vector3.MoveTowards(transform.position, point2.transform.position,speed * Time.deltaTime);
 				transform.LookAt(point2.transform.position);
 				
@@ -238,7 +238,7 @@ public class helibehaviour1 : MonoBehaviour
 		if(movepoint ==3)
 			{
 				animation.Play("Roatation+ Wheels");
-				transform.rotation = Quaternion.Lerp(transform.rotation,point3.transform.rotation,speed1 * Time.deltaTime);
+				transform.rotation = Quaternion.Lerp(transform.rotation,point3.transform.rotation,turnspeed * Time.deltaTime);
 				transform.position = Vector3.MoveTowards(transform.position, point3.transform.position,speed * Time.deltaTime);
 				transform.LookAt(point3.transform.position);
 				
@@ -260,7 +260,7 @@ public class helibehaviour1 : MonoBehaviour
 			
 			if(distance4 > 10){
 				animation.Play("Roatation+ Wheels");
-				transform.rotation = Quaternion.Lerp(transform.rotation,point4.transform.rotation,speed1 * Time.deltaTime);
+				transform.rotation = Quaternion.Lerp(transform.rotation,point4.transform.rotation,turnspeed * Time.deltaTime);
 				transform.position = Vector3.MoveTowards(transform.position, point4.transform.position,speed * Time.deltaTime);
 				transform.LookAt(point4.transform.position);
 				
@@ -270,7 +270,7 @@ public class helibehaviour1 : MonoBehaviour
 		
 				animation.Play("Roatation+ Wheels");
 				isfiring1 = true;
-				transform.rotation = Quaternion.Lerp(transform.rotation,player.transform.rotation,speed1 * Time.deltaTime);
+				transform.rotation = Quaternion.Lerp(transform.rotation,player.transform.rotation,turnspeed * Time.deltaTime);
 				transform.LookAt(player.transform.position);
 				
 				

@@ -17,7 +17,7 @@ public class helibehaviour2 : MonoBehaviour
 	public static float  distance6;
 	public float firstshoot;
 	public static  bool  isfiring1;
-	float speed1;
+	float turnspeed;
 	
 	public float speed;
 	public int movepoint;
@@ -38,7 +38,7 @@ public class helibehaviour2 : MonoBehaviour
 		isfiring1 =false;
 		timessss = 7;
 		togglegamescore=true;
-		speed1 = 14f;
+		turnspeed = 14f;
 
 		}
 		
@@ -118,7 +118,7 @@ public class helibehaviour2 : MonoBehaviour
 			
 			if(distance4 > 10){
 				animation.Play("Roatation+ Wheels");
-				transform.rotation = Quaternion.Lerp(transform.rotation,point4.transform.rotation,speed1 * Time.deltaTime);
+				transform.rotation = Quaternion.Lerp(transform.rotation,point4.transform.rotation,turnspeed * Time.deltaTime);
 				
 				transform.position = Vector3.MoveTowards(transform.position, point4.transform.position,speed * Time.deltaTime);
 				transform.LookAt(point4.transform.position);
@@ -129,7 +129,7 @@ public class helibehaviour2 : MonoBehaviour
 		
 				animation.Play("Roatation+ Wheels");
 				isfiring1 = true;
-				transform.rotation = Quaternion.Lerp(transform.rotation,player.transform.rotation,speed1 * Time.deltaTime);
+				transform.rotation = Quaternion.Lerp(transform.rotation,player.transform.rotation,turnspeed * Time.deltaTime);
 				transform.LookAt(player.transform.position);
 				
 				
