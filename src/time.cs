@@ -9,14 +9,14 @@ public class time : MonoBehaviour
 	public float height = 800f;
 	
 	public float ttime;
-	public bool chexk;
+	public bool check;
 	public GameObject interstitial;
 	public float timerforad;
 	public bool ischecked;
 	// Use this for initialization
 	void Start () 
 	{
-		chexk = true;
+		check = true;
 		timerforad = 60f;
 		if(Application.loadedLevel==1)
 		{
@@ -69,9 +69,9 @@ public class time : MonoBehaviour
 		ischecked = false;
 		
 		
-		if(chexk==true)
+		if(check==true)
 		{
-			chexk=false;
+			check=false;
 			interstitial.GetComponent<AdmobVNTIS_Interstitial>().showInterstitial();
 		}
 	}
@@ -94,13 +94,13 @@ public class time : MonoBehaviour
 			timerforad-=Time.deltaTime;
 			if(timerforad<=0f)
 			{
-				if(chexk==true)
+				if(check==true)
 				{
-					chexk=false;
+					check=false;
 					interstitial.GetComponent<AdmobVNTIS_Interstitial>().showInterstitial();
 				}
 				timerforad=30f;
-				chexk=true;
+				check=true;
 			}
 		}
 	}
